@@ -102,6 +102,13 @@ namespace UnityEngine {
 				if (!t.target.gameObject.destroyed) Send(t.target, t.method);
 			}
 			foreach (Timer t in coroutines.Where(t => t.due <= scaledTime).ToList()) Step(t);
+			// As in the engine, OnGUI runs once for the frame's input event, then once to repaint;
+			// the screen keeps what the repaint draws.
+			if (GUI.click != null || Input.keys.Count > 0) {
+				GUI.recording = false;
+				foreach (MonoBehaviour b in Live().Where(b => b.enabled && b.started)) Send(b, "OnGUI");
+				GUI.recording = true;
+			}
 			foreach (MonoBehaviour b in Live().Where(b => b.enabled && b.started)) Send(b, "OnGUI");
 			foreach (Object o in pendingDestroy) {
 				o.destroyed = true;
@@ -128,11 +135,12 @@ namespace UnityEngine {
 			foreach (Rigidbody body in objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Rigidbody>()))
 				body.transform.position = body.transform.position + body.velocity * Time.deltaTime;
 			List<Collider> colliders = objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>()).ToList();
+			List<bool> moving = colliders.Select(c => (bool)c.GetComponent<Rigidbody>()).ToList();
 			var now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < colliders.Count; i++)
 				for (int j = i + 1; j < colliders.Count; j++) {
 					Collider a = colliders[i], b = colliders[j];
-					if (a.gameObject != b.gameObject && (a.GetComponent<Rigidbody>() || b.GetComponent<Rigidbody>())
+					if ((moving[i] || moving[j]) && a.gameObject != b.gameObject
 						&& Vector3.Distance(a.transform.position, b.transform.position) < a.radius + b.radius)
 						now.Add((a, b));
 				}

@@ -294,19 +294,21 @@ namespace UnityEngine {
 		public static Color contentColor = Color.white;
 		internal static Vector2? click;
 		internal static List<string> calls = new List<string>();
+		internal static bool recording = true;
+		static void Record(string call) { if (recording) calls.Add(call); }
 		static string Name(Object o) { return o ? o.name : "-"; }
 		static bool Clicked(Rect r) {
 			if (click == null || !r.Contains(click.Value)) return false;
 			click = null;
 			return true;
 		}
-		public static bool Button(Rect r, string text, GUIStyle style) { calls.Add("Button " + style.name + " " + r); return Clicked(r); }
-		public static bool Button(Rect r, Texture image, GUIStyle style) { calls.Add("Button " + Name(image) + " " + style.name + " " + r); return Clicked(r); }
-		public static bool Button(Rect r, string text) { calls.Add("Button \"" + text + "\" " + r); return Clicked(r); }
-		public static bool Button(Rect r, Texture image) { calls.Add("Button " + Name(image) + " " + r); return Clicked(r); }
-		public static void DrawTexture(Rect r, Texture image) { calls.Add("DrawTexture " + Name(image) + " " + r); }
-		public static void Label(Rect r, string text, GUIStyle style) { calls.Add("Label " + style.name + " \"" + text + "\" " + r); }
-		public static void Box(Rect r, string text) { calls.Add("Box \"" + text + "\" " + r); }
-		public static void Box(Rect r, Texture image) { calls.Add("Box " + Name(image) + " " + r); }
+		public static bool Button(Rect r, string text, GUIStyle style) { Record("Button " + style.name + " " + r); return Clicked(r); }
+		public static bool Button(Rect r, Texture image, GUIStyle style) { Record("Button " + Name(image) + " " + style.name + " " + r); return Clicked(r); }
+		public static bool Button(Rect r, string text) { Record("Button \"" + text + "\" " + r); return Clicked(r); }
+		public static bool Button(Rect r, Texture image) { Record("Button " + Name(image) + " " + r); return Clicked(r); }
+		public static void DrawTexture(Rect r, Texture image) { Record("DrawTexture " + Name(image) + " " + r); }
+		public static void Label(Rect r, string text, GUIStyle style) { Record("Label " + style.name + " \"" + text + "\" " + r); }
+		public static void Box(Rect r, string text) { Record("Box \"" + text + "\" " + r); }
+		public static void Box(Rect r, Texture image) { Record("Box " + Name(image) + " " + r); }
 	}
 }
