@@ -256,7 +256,7 @@ public class CarMain1 : MonoBehaviour
 		}
 		if(Application.loadedLevel==9)
 		{
-			checkpoints = 2;
+			checkpoints = 28;
 			time = 140;
 
 
@@ -281,6 +281,7 @@ public class CarMain1 : MonoBehaviour
 		m_currentCar = startupCar;
 
 		loadResources();
+		m_CarTelemetry = GetComponent<CarTelemetry>();
 
 		SelectCar(Cars[m_currentCar]);
 	}
@@ -475,7 +476,7 @@ public class CarMain1 : MonoBehaviour
 		if(Input.GetKeyDown(KeyCode.E) && Payload) Payload.GetComponent<Rigidbody>().AddForce(new Vector3(0,6,0),ForceMode.VelocityChange);
 		
 		if(Input.GetKeyDown(KeyCode.R) && !Ctrl)
-			Application.LoadLevel(1);
+			Application.LoadLevel(Application.loadedLevel);
 
 		if(Input.GetKeyDown(KeyCode.PageUp))		// select previous car
 			SwitchCar(-1);
@@ -1003,7 +1004,7 @@ public class CarMain1 : MonoBehaviour
 						lockControls = false;
 						isPause = false;
 						AudioListener.volume = 1;
-						Application.LoadLevel (1);
+						Application.LoadLevel (0);
 					}
 				} else {
 					Time.timeScale = 0;
@@ -1022,7 +1023,7 @@ public class CarMain1 : MonoBehaviour
 						lockControls = false;
 						isPause = false;
 						AudioListener.volume = 1;
-						Application.LoadLevel (1);
+						Application.LoadLevel (0);
 					}
 				}
 		}

@@ -13,8 +13,8 @@ public class CoinPickup : MonoBehaviour
             // Each pickup adds 10 to the shared score.
             CarMain1.score += 10;
             gameObject.SetActive(false);
-            // Invoke is a MonoBehaviour call that does not run on an inactive object, so this
-            // respawn after 15 s may not fire once the coin is disabled.
+            // A pending Invoke still fires after its object is switched off, so the coin comes
+            // back after 15 s of scaled time.
             Invoke("generate", 15);
         }
     }

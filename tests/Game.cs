@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 using Xunit;
 
@@ -15,11 +16,16 @@ public sealed class Game {
 	readonly Shell shell;
 	public readonly string Prefs;
 
-	public Game(string prefs = null, Dictionary<string, string> set = null) {
-		var statics = typeof(CarMain1).Assembly.GetTypes().SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-			.Where(f => !f.IsLiteral && !f.IsInitOnly);
-		initial ??= statics.ToDictionary(f => f, f => f.GetValue(null));
+	[ModuleInitializer]
+	internal static void KeepInitialStatics() {
+		initial = typeof(CarMain1).Assembly.GetTypes().SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+			.Where(f => !f.IsLiteral && !f.IsInitOnly).ToDictionary(f => f, f => f.GetValue(null));
+	}
+
+	/// <summary>The game's statics as a new process has them, then setup, then scene 0.</summary>
+	public Game(string prefs = null, Dictionary<string, string> set = null, Action setup = null) {
 		foreach (var s in initial) s.Key.SetValue(null, s.Value);
+		setup?.Invoke();
 		Prefs = prefs ?? Path.GetTempFileName();
 		if (prefs == null) File.WriteAllLines(Prefs, (set ?? new Dictionary<string, string>()).Select(kv => kv.Key + "\t" + kv.Value));
 		Environment.SetEnvironmentVariable("PLAYERPREFS", Prefs);
@@ -37,10 +43,16 @@ public sealed class Game {
 	public static GameObject Obj(string name) { return Player.Objects.First(o => o.name == name); }
 	public static T Get<T>(string name) where T : Component { return Obj(name).GetComponent<T>(); }
 
-	/// <summary>From the title: grid, level 1 without a selection, then the touch controls picked.</summary>
-	public static Game Level1() {
-		Game game = new Game();
-		game.Do("click 1000 470", "click 1100 620", "run 0.1", "click 800 300");
+	/// <summary>From the title, with every level unlocked: the level picked in the grid and played, then the controls.</summary>
+	public static Game Play(int level, string controls = "click 800 300", Dictionary<string, string> set = null, Action setup = null) {
+		set ??= new Dictionary<string, string>();
+		for (int n = 2; n <= 10; n++) set.TryAdd("level" + n + "_unlock_bool", "true");
+		Game game = new Game(set: set, setup: setup);
+		int[] x = { 190, 400, 620, 840, 1060 };
+		game.Do("run 0.02", "click 1000 470", "click " + x[(level - 1) % 5] + (level <= 5 ? " 200" : " 380"), "click 1100 620", "run 0.02", controls);
 		return game;
 	}
+
+	public static CarMain1 Main => Get<CarMain1>("Game");
+	public static Vector3 Car => Obj("Sport Coupe").transform.position;
 }
