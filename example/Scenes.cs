@@ -123,7 +123,7 @@ public static class Scenes {
 		last.next = last;
 
 		AICarScript[] drivers = new AICarScript[3];
-		float[] lanes = { -4, 4, 8 }, speeds = { 16, 14, 12 };
+		float[] lanes = { -4, 4, 8 }, speeds = { 12, 11, 10 };
 		for (int i = 0; i < 3; i++) {
 			GameObject ai = Obj("AI" + (i + 1), lanes[i], 5, "AI" + (i + 1), 1.5f);
 			ai.AddComponent<Rigidbody>();
