@@ -1,7 +1,8 @@
 /*
  * Stand-in for the engine's player loop (not the engine): holds the scene's objects and runs
  * frames of 0.02 s: Awake, Start, Update, motion and triggers, Invoke timers and coroutines on
- * scaled time, OnGUI, pending Destroy, then a pending scene load. Messages are found by name.
+ * scaled time, OnGUI (an input pass, then a repaint pass), pending Destroy, then a pending scene
+ * load. Messages are found by name.
  * Device side effects (sounds, loads, URLs, ads, quit) are printed on Out as they happen.
  */
 using System;

@@ -199,6 +199,7 @@ namespace UnityEngine {
 		public GUIStyleState normal = new GUIStyleState();
 		public GUIStyle() { }
 		public GUIStyle(string name) { this.name = name; }
+		public override string ToString() { return name; }
 	}
 
 	public class GUISkin : Object {
