@@ -58,11 +58,11 @@ namespace UnityEngine {
 		public static float Sign(float f) { return f >= 0 ? 1 : -1; }
 	}
 
-	public enum KeyCode { None, Return, Escape, PageUp, PageDown, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, B, C, E, H, I, M, R, V, Y, F1, F2, F3, F4, F5, F6, RightShift, LeftShift }
-	public enum ForceMode { Force, VelocityChange }
-	public enum PlayMode { StopSameLayer, StopAll }
+	public enum KeyCode { Return, Escape, PageUp, PageDown, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, B, C, E, H, I, M, R, V, Y, F1, F2, F3, F4, F5, F6, RightShift, LeftShift }
+	public enum ForceMode { VelocityChange }
+	public enum PlayMode { StopAll }
 	public enum RuntimePlatform { WindowsEditor, Android }
-	public enum AndroidActivityIndicatorStyle { DontShow, Large }
+	public enum AndroidActivityIndicatorStyle { Large }
 
 	public class ExecuteInEditMode : Attribute { }
 	public class AddComponentMenu : Attribute { public AddComponentMenu(string menuName) { } }
@@ -72,7 +72,6 @@ namespace UnityEngine {
 		internal bool destroyed;
 		public static implicit operator bool(Object o) { return o != null && !o.destroyed; }
 		public static void Destroy(Object o) { if (o) Player.pendingDestroy.Add(o); }
-		public override string ToString() { return name; }
 	}
 
 	public class GameObject : Object {
@@ -81,7 +80,6 @@ namespace UnityEngine {
 		public Transform transform;
 		internal List<Component> components = new List<Component>();
 		public GameObject(string name) { this.name = name; transform = AddComponent<Transform>(); Player.objects.Add(this); }
-		public GameObject gameObject => this;
 		public IEnumerable<Component> Components => components;
 		public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 		public void SetActive(bool value) { activeSelf = value; }
@@ -197,7 +195,6 @@ namespace UnityEngine {
 		public string name;
 		public int fontSize;
 		public GUIStyleState normal = new GUIStyleState();
-		public GUIStyle() { }
 		public GUIStyle(string name) { this.name = name; }
 		public override string ToString() { return name; }
 	}
