@@ -1330,11 +1330,6 @@ public class Menu22 : MonoBehaviour {
 				// Freezes scaled time on the title screen. It runs every OnGUI pass while the grid
 				// is closed, which also stalls the music countdown in Update.
 				Time.timeScale = 0;
-				
-				// Cleared every pass while on the title screen. After the first pass the
-				// background and logo block above no longer draws until the back button sets
-				// menu_bool again.
-				menu_bool = false;
 			
 				if (PlayerPrefs.GetString ("MusicOn") == "True") {
 				

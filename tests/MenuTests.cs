@@ -8,8 +8,9 @@ public class MenuTests {
 	[Fact]
 	public void TitleScreenDrawsItsPicturesFreezesTimeAndItsButtonsWork() {
 		Game game = new Game();
-		string title = game.Do("run 0.02", "screen");
+		string title = game.Do("run 1", "screen");
 		Assert.Contains("DrawTexture mainscreen_bg", title);
+		Assert.Contains("DrawTexture menuBG", title);
 		Assert.Contains("DrawTexture title1", title);
 		Assert.Contains("DrawTexture texQuit", title);
 		Assert.Equal(0, Time.timeScale);
@@ -19,6 +20,8 @@ public class MenuTests {
 		Assert.Contains("sound: buttonClick", grid);
 		Assert.Contains("Button styles[16]", grid);
 		Assert.Equal(1, Time.timeScale);
+		Assert.DoesNotContain("DrawTexture title1", grid);
+		Assert.Contains("DrawTexture title1", game.Do("click 100 620", "run 0.1", "screen"));
 		Assert.Contains("quit", new Game().Do("run 0.02", "click 700 600"));
 		Assert.True(Player.quit);
 	}
