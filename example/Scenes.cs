@@ -3,7 +3,8 @@
  * from the game's own classes with every field a script reads wired. Art and sounds are blank
  * placeholders named after their field. A level is a straight track along +z: the gates of the
  * level's kind every 30 units, a coin before each, checkpoints CP0, CP1… between them, the
- * finish just after the last gate, three AI cars on a WayPoint chain, and the props beside it.
+ * finish just after the last gate, an obstacle left of the track, three AI cars on a WayPoint
+ * chain, and the props beside it.
  */
 using System;
 using System.Reflection;
@@ -114,6 +115,7 @@ public static class Scenes {
 		}
 		GameObject bonusPickup = Obj("Bonus", 0, 25, "Untagged", 1);
 		bonusPickup.AddComponent<bonus>().PickupObject = bonusPickup;
+		Obj("Obstacle", -10, 45, "Untagged", 3).AddComponent<obstacle>();
 		LapCounter laps = Obj("Finish", 0, finish, "Lap", 3).AddComponent<LapCounter>();
 
 		WayPoint previous = null;

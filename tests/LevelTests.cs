@@ -193,24 +193,27 @@ public class LevelTests {
 	}
 
 	[Fact]
-	public void CrashUsesASpareLifeOrShowsTheGameOverScreen() {
+	public void SteeringIntoTheObstacleShowsTheGameOverScreenOrUsesASpareLife() {
+		string[] hit = { "touch 1180 90", "run 2.25", "touch 90 90", "run 1.5", "touch 1180 90", "run 0.5" };
 		Game game = Game.Play(1);
-		CarMain1.score = 50;
-		game.Do("run 0.1");
-		PlayerPrefs.SetString("crashed", "true");
-		game.Do("run 0.1");
-		Assert.False(Game.Obj("majic").activeSelf);
-		Assert.Equal(1, CarMain1.crashed_count);
-		game.Do("run 0.6");
-		Assert.Equal(0, CarMain1.crashed_count);
-		Assert.Equal("false", PlayerPrefs.GetString("crashed"));
-		Assert.DoesNotContain("gameover_bg", game.Do("run 0.6", "screen"));
-		PlayerPrefs.SetString("crashed", "true");
-		string over = game.Do("run 0.1", "screen");
+		string over = game.Do(new[] { "run 3" }.Concat(hit).Append("screen").ToArray());
 		Assert.Contains("ad: interstitial", over);
 		Assert.Contains("DrawTexture crashed_bg", over);
 		Assert.Equal(0, Time.timeScale);
 		Assert.Contains("scene 1 loaded", game.Do("click 1050 620"));
+
+		game = Game.Play(2);
+		game.Do("run 3", "touch 1180 90", "run 4.25");
+		Assert.True(Game.Obj("majic").activeSelf);
+		string spare = game.Do(new[] { "touch 1010 90", "run 2" }.Concat(hit.Skip(2)).Append("screen").ToArray());
+		Assert.Contains("Button styles[13]", spare);
+		Assert.DoesNotContain("gameover_bg", spare);
+		Assert.False(Game.Obj("majic").activeSelf);
+		Assert.Equal(1, Time.timeScale);
+		game.Do("run 0.5");
+		Assert.Equal("false", PlayerPrefs.GetString("crashed"));
+		Assert.Equal(0, CarMain1.crashed_count);
+		Assert.Contains("DrawTexture crashed_bg", game.Do("run 0.5", "touch 1010 90", "run 1", "screen"));
 	}
 
 	[Fact]
