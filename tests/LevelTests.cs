@@ -196,8 +196,9 @@ public class LevelTests {
 	public void SteeringIntoTheObstacleShowsTheGameOverScreenOrUsesASpareLife() {
 		string[] hit = { "touch 1180 90", "run 2.25", "touch 90 90", "run 1.5", "touch 1180 90", "run 0.5" };
 		Game game = Game.Play(1);
-		string over = game.Do(new[] { "run 3" }.Concat(hit).Append("screen").ToArray());
-		Assert.Contains("ad: interstitial", over);
+		game.Do("run 3");
+		Assert.Contains("ad: interstitial", game.Do(hit));
+		string over = game.Do("screen");
 		Assert.Contains("DrawTexture crashed_bg", over);
 		Assert.Equal(0, Time.timeScale);
 		Assert.Contains("scene 1 loaded", game.Do("click 1050 620"));
@@ -205,7 +206,9 @@ public class LevelTests {
 		game = Game.Play(2);
 		game.Do("run 3", "touch 1180 90", "run 4.25");
 		Assert.True(Game.Obj("majic").activeSelf);
-		string spare = game.Do(new[] { "touch 1010 90", "run 2" }.Concat(hit.Skip(2)).Append("screen").ToArray());
+		game.Do("touch 1010 90", "run 2");
+		game.Do(hit[2..]);
+		string spare = game.Do("screen");
 		Assert.Contains("Button styles[13]", spare);
 		Assert.DoesNotContain("gameover_bg", spare);
 		Assert.False(Game.Obj("majic").activeSelf);
