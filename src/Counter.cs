@@ -40,6 +40,7 @@ public class Counter : MonoBehaviour {
 	public bool oneAudio = true;
 	public bool twoAudio = true;
 	public bool threeAudio = true;
+	public bool goAudio = true;
 	
 	void Start() {
 		go_bool = false;
@@ -57,16 +58,16 @@ public class Counter : MonoBehaviour {
 		
 		timing -= Time.deltaTime;
 		
-		// The flag keeps this step to one frame, even when several frames fall inside the
-		// 0.1-second window.
-		if (timing < 3 && timing > 2.9f && oneAudio){
+		// Each step's flag keeps it to one frame, and a long frame that steps past its time still
+		// runs it.
+		if (timing < 3 && oneAudio){
 			
 			audio.PlayOneShot(three);
 			ThreeImage.enabled = true;
 			oneAudio = false;
 		}
 		
-		if (timing < 2 && timing > 1.9f && twoAudio){
+		if (timing < 2 && twoAudio){
 			
 			audio.PlayOneShot(two);
 			ThreeImage.enabled = false;
@@ -74,7 +75,7 @@ public class Counter : MonoBehaviour {
 			twoAudio = false;
 		}
 		
-		if (timing < 1 && timing > 0.9f && threeAudio){
+		if (timing < 1 && threeAudio){
 			
 			audio.PlayOneShot(one);
 			TwoImage.enabled = false;
@@ -82,7 +83,7 @@ public class Counter : MonoBehaviour {
 			threeAudio = false;
 		}
 		
-		if (timing < 0.1f && timing > 0){			
+		if (timing < 0.1f && goAudio){			
 			audio.PlayOneShot(GoClip);
 			 script1.enabled = true;
 			 script2.enabled = true;
@@ -90,6 +91,7 @@ public class Counter : MonoBehaviour {
 			 carScript.enabled = true;
 			OneImage.enabled = false;
 			GoImage.enabled = true;
+			goAudio = false;
 		}
 		
 		if (timing < -1 && callAudio){

@@ -33,13 +33,19 @@ public class LevelTests {
 		Assert.False(Game.Get<GUITexture>("Three").enabled);
 		Assert.False(Game.Get<CarControl>("Sport Coupe").enabled);
 		Assert.Contains("sound: one", game.Do("run 1"));
-		Assert.Contains("sound: GoClip", game.Do("run 0.9"));
+		Assert.Single(game.Do("run 0.9").Split('\n'), line => line == "sound: GoClip");
 		Assert.Contains("Go 540,260,200,200", game.Do("screen"));
 		Assert.True(Game.Get<CarControl>("Sport Coupe").enabled);
 		Assert.All(new[] { "AI1", "AI2", "AI3" }, ai => Assert.True(Game.Get<AICarScript>(ai).enabled));
 		game.Do("run 1.1");
 		Assert.True(Counter.go_bool);
 		Assert.False(Game.Get<GUITexture>("Go").enabled);
+		game = Game.Play(1);
+		game.Do("run 2.7");
+		Time.timeScale = 25;
+		game.Do("run 0.02");
+		Time.timeScale = 1;
+		Assert.True(Game.Get<CarControl>("Sport Coupe").enabled);
 	}
 
 	[Fact]
