@@ -138,11 +138,11 @@ public class CarMain1 : MonoBehaviour
 	public bool levelClearAd=true;
 	public bool gameOverAd=true;
 	/// <summary>
-	/// Screen sizes are read once when the component is created. Later resolution or orientation
+	/// Screen sizes are read once in Start. Later resolution or orientation
 	/// changes are not picked up by the SW/SH layouts.
 	/// </summary>
-	float SW = Screen.width;
-	float SH = Screen.height;
+	float SW;
+	float SH;
 	Texture pause_tex;
 	Texture levelclear_tex;
 	bool wondow_bool;
@@ -151,6 +151,8 @@ public class CarMain1 : MonoBehaviour
 
 	public void Start()
 	{
+		SW = Screen.width;
+		SH = Screen.height;
 		// These prefs carry state between scenes, so they are reset on every level load.
 		PlayerPrefs.SetInt ("Pause", 0);
 		PlayerPrefs.SetInt ("GameOver", 0);
@@ -184,7 +186,7 @@ public class CarMain1 : MonoBehaviour
 		seconds=1;
 		timeactive_bol=false;
 
-		// Checkpoint counters for all ten levels are cleared, whichever level is loaded.
+		// Checkpoint counters for all the gate kinds are cleared, whichever level is loaded.
 		clear1.checkpointcount = 0;
 		clear2.checkpointcount = 0;
 		clear3.checkpointcount = 0;
@@ -195,6 +197,7 @@ public class CarMain1 : MonoBehaviour
 		clear8.checkpointcount = 0;
 		clear9.checkpointcount = 0;
 		clear10.checkpointcount = 0;
+		clear11.checkpointcount = 0;
 
 		// Each scene index sets its own checkpoint count and clock. Only level 1 resets the score,
 		// so the score carries over between later levels.

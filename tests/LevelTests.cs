@@ -153,7 +153,7 @@ public class LevelTests {
 
 	[Fact]
 	public void Clear11ClearsAtItsFourteenthPassWithoutTouchingTheCount() {
-		Game game = Game.Play(1);
+		Game game = Game.Play(1, setup: () => clear11.checkpointcount = 14);
 		for (int pass = 1; pass <= 14; pass++) {
 			Assert.Equal("false", PlayerPrefs.GetString("clear"));
 			GameObject sign = Scenes.Obj("sign " + pass, 0, 0);
