@@ -33,7 +33,7 @@ public class CaclPos_Laps : MonoBehaviour
 
         for (i = 0; i < tempDis.Length; i++)
         {
-            // An AI on a different lap never lowers the position.
+            // An AI on a lap behind the car moves it up a place; one on a lap ahead does not.
             if (LapCounter.CarLaps == AILaps[i])
             { 
                 if (CarPos.CurrentChkPoint > tempChkP[i])
@@ -60,6 +60,8 @@ public class CaclPos_Laps : MonoBehaviour
                     Debug.Log("Doing Nothing");
                 }
             }
+            else if (LapCounter.CarLaps > AILaps[i] && Position > 1)
+                Position--;
             else
                 Debug.Log("Executed");
             Pos.text = Position + "/3";

@@ -42,7 +42,7 @@ public class RaceTests {
 	}
 
 	[Fact]
-	public void PlaceCountsAheadOnCheckpointTiesOnDistanceAndIgnoresOtherLaps() {
+	public void PlaceCountsAheadOnCheckpointTiesOnDistanceAndALapAhead() {
 		Game game = Game.Play(1, controls: "run 0.02");
 		GUIText place = Game.Get<GUIText>("Position");
 		Game.Obj("Sport Coupe").transform.position = new Vector3(-4, 0, 5);
@@ -56,5 +56,8 @@ public class RaceTests {
 		LapCounter.AI1Laps = 1;
 		game.Do("run 0.02");
 		Assert.Equal("2/3", place.text);
+		LapCounter.CarLaps = 2;
+		game.Do("run 0.02");
+		Assert.Equal("1/3", place.text);
 	}
 }
