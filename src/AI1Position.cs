@@ -38,7 +38,7 @@ public class AI1Position : MonoBehaviour
             CheckpointCount++;
             // The static count is halved, so the target advances every second exit; three exits
             // give CP1.
-            ChkPoint = ("CP" + (CheckpointCount / 2)).ToString();
+            ChkPoint = "CP" + (CheckpointCount / 2);
             Chk = GameObject.Find((string)ChkPoint);
             CurrentChkPoint = CheckpointCount / 2;
         }

@@ -37,7 +37,7 @@ public class AI2Position : MonoBehaviour
         {
             CheckpointCount++;
             // Integer halving advances the target every second exit: a count of 5 finds CP2.
-            ChkPoint = ("CP" + (CheckpointCount / 2)).ToString();
+            ChkPoint = "CP" + (CheckpointCount / 2);
             Chk = GameObject.Find((string)ChkPoint);
             CurrentChkPoint = CheckpointCount / 2;
         }

@@ -34,7 +34,7 @@ public class AI3Position : MonoBehaviour
         {
             CheckpointCount++;
             // Halving means two exits per step: a count of 4 targets CP2.
-            ChkPoint = ("CP" + (CheckpointCount / 2)).ToString();
+            ChkPoint = "CP" + (CheckpointCount / 2);
             Chk = GameObject.Find((string)ChkPoint);
             CurrentChkPoint = CheckpointCount / 2;
         }

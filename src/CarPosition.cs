@@ -34,7 +34,7 @@ public class CarPosition : MonoBehaviour {
 			// Integer halving makes two exits share one target: counts 2 and 3 both give "CP1",
 			// and count 4 gives "CP2".
 			ChkPoint = "CP" + TriggerCount/2;
-			NextCheckPoint = GameObject.Find((ChkPoint is string ? (string)ChkPoint : (string)Boo.Lang.Runtime.RuntimeServices.Coerce(ChkPoint, typeof(string))));
+			NextCheckPoint = GameObject.Find((string)ChkPoint);
 			CurrentChkPoint = TriggerCount/2;
 
 		}
