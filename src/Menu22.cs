@@ -204,10 +204,10 @@ public class Menu22 : MonoBehaviour {
 		// The loading image covers the whole screen. Since every level's play handler sets
 		// loading_bool, the grid below is hidden for the frames before the scene switch completes.
 		if (loading_bool)
-						GUI.DrawTexture (new Rect (SW * 0, SH * 0, SW * 1, SH * 1), loading_tex as Texture);
+						GUI.DrawTexture (new Rect (SW * 0, SH * 0, SW * 1, SH * 1), loading_tex);
 
 		if (!loading_bool)
-						GUI.DrawTexture (new Rect (SW * 0, SH * 0, SW * 1, SH * 1), mainscreen_bg as Texture);
+						GUI.DrawTexture (new Rect (SW * 0, SH * 0, SW * 1, SH * 1), mainscreen_bg);
 
 		// Lavel selection
 
@@ -1266,15 +1266,15 @@ public class Menu22 : MonoBehaviour {
 		// Title screen background and logo. They are drawn after the grid code, so they paint over
 		// it whenever menu_bool is set.
 		if (!isQuit && menu_bool) {
-			GUI.DrawTexture (new Rect (SW * 0, SH * 0, SW * 1, SH * 1), mainscreen_bg as Texture);
-			GUI.DrawTexture (new Rect (SW * 0, SH * 0, SW * 1, SH * 1), menuBG as Texture);
+			GUI.DrawTexture (new Rect (SW * 0, SH * 0, SW * 1, SH * 1), mainscreen_bg);
+			GUI.DrawTexture (new Rect (SW * 0, SH * 0, SW * 1, SH * 1), menuBG);
 		
-			GUI.DrawTexture (new Rect (SW * 0.28f, SH * 0.01f, SW * 0.7f, SH * 0.7f), title1 as Texture);
+			GUI.DrawTexture (new Rect (SW * 0.28f, SH * 0.01f, SW * 0.7f, SH * 0.7f), title1);
 		}
 
 		if (HelpTextureBool) {
 
-			GUI.DrawTexture (new Rect (SW * 0.01f, SH * 0.02f, SW * 0.97f, SH * 0.95f), HelpImage as Texture);
+			GUI.DrawTexture (new Rect (SW * 0.01f, SH * 0.02f, SW * 0.97f, SH * 0.95f), HelpImage);
 			// Any key or touch closes the help image. The buttons return through Invoke with zero
 			// delay rather than directly in this OnGUI pass.
 			if (Input.anyKeyDown) {
@@ -1285,10 +1285,10 @@ public class Menu22 : MonoBehaviour {
 		
 		if (!isQuit) {
 			if (Buttons_False) {
-				GUI.DrawTexture (new Rect (SW * 0.01f, SH * 0.1f, SW * 0.6f, SH * 0.6f), texQuit as Texture);
+				GUI.DrawTexture (new Rect (SW * 0.01f, SH * 0.1f, SW * 0.6f, SH * 0.6f), texQuit);
 
 				// This button's handler quits the application.
-				if (GUI.Button (new Rect (SW * 0.45f, SH * 0.8f, SW * 0.25f, SH * 0.12f), helpBtn as Texture, mySkin.customStyles [5])) {
+				if (GUI.Button (new Rect (SW * 0.45f, SH * 0.8f, SW * 0.25f, SH * 0.12f), helpBtn, mySkin.customStyles [5])) {
 			
 					Application.Quit ();
 
