@@ -714,8 +714,6 @@ public class CarMain1 : MonoBehaviour
 	}
 	public void OnGUI()
 	{
-		CarMain1 me = this;
-
 		if(PlayerPrefs.GetString("showoption")!="true" && !isPause && !crash_bool && !timeout_bool && !win_bool)
 		{
 			if(GUI.Button(new Rect(SW*0.01f,SH*0.2f,SW*0.175f,SH*0.08f),"",guiSkin.customStyles[10]))
@@ -1157,9 +1155,9 @@ public class CarMain1 : MonoBehaviour
 		}
 
 		
-		CarControl		Car = me.getSelectedCar();
+		CarControl		Car = getSelectedCar();
 
-		Rect speedos_rect= me.ScrRect(0.25f, 0.89f, 0.35f, 0.2f);
+		Rect speedos_rect= ScrRect(0.25f, 0.89f, 0.35f, 0.2f);
 		// This is the speed in the bike's own horizontal plane: forward and sideways components
 		// combined, with vertical motion left out.
 		float		spd = new Vector2(Vector3.Dot(Car.GetComponent<Rigidbody>().velocity, Car.transform.forward), Vector3.Dot(Car.GetComponent<Rigidbody>().velocity, Car.transform.right)).magnitude;
